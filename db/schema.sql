@@ -137,4 +137,209 @@ BEGIN
   DELETE FROM log;
 END //
 
+-- cls1, first-level sections (DAL_cls1)
+CREATE PROCEDURE cls1_insert(IN cls_name VARCHAR(50), IN sort INT)
+BEGIN
+  INSERT INTO cls1 (cls_name, sort) VALUES (cls_name, sort);
+END //
+CREATE PROCEDURE cls1_edit(IN id INT, IN cls_name VARCHAR(50), IN sort INT)
+BEGIN
+  UPDATE cls1 SET cls1.cls_name = cls_name, cls1.sort = sort WHERE cls1.id = id;
+END //
+CREATE PROCEDURE cls1_delete(IN id INT)
+BEGIN
+  DELETE FROM cls1 WHERE cls1.id = id;
+END //
+CREATE PROCEDURE cls1_dataset()
+BEGIN
+  SELECT id, cls_name, sort FROM cls1 ORDER BY sort, id;
+END //
+CREATE PROCEDURE cls1_get(IN id INT)
+BEGIN
+  SELECT * FROM cls1 WHERE cls1.id = id;
+END //
+CREATE PROCEDURE cls1_delcheck(IN id INT)
+BEGIN
+  SELECT cls2.id FROM cls2 WHERE cls2.cls1_code = id
+  UNION ALL
+  SELECT `view`.id FROM `view` WHERE `view`.cls1_code = id;
+END //
+
+-- cls2, second-level sections (DAL_cls2)
+CREATE PROCEDURE cls2_insert(IN cls_name VARCHAR(50), IN sort INT, IN cls1_code INT)
+BEGIN
+  INSERT INTO cls2 (cls_name, sort, cls1_code) VALUES (cls_name, sort, cls1_code);
+END //
+CREATE PROCEDURE cls2_edit(IN id INT, IN cls_name VARCHAR(50), IN sort INT, IN cls1_code INT)
+BEGIN
+  UPDATE cls2 SET cls2.cls_name = cls_name, cls2.sort = sort, cls2.cls1_code = cls1_code WHERE cls2.id = id;
+END //
+CREATE PROCEDURE cls2_delete(IN id INT)
+BEGIN
+  DELETE FROM cls2 WHERE cls2.id = id;
+END //
+CREATE PROCEDURE cls2_dataset()
+BEGIN
+  SELECT id, cls_name, sort, cls1_code FROM cls2 ORDER BY cls1_code, sort, id;
+END //
+CREATE PROCEDURE cls2_get(IN id INT)
+BEGIN
+  SELECT * FROM cls2 WHERE cls2.id = id;
+END //
+CREATE PROCEDURE cls2_get2(IN id INT, IN cls1_code INT)
+BEGIN
+  SELECT * FROM cls2 WHERE cls2.id = id AND cls2.cls1_code = cls1_code;
+END //
+CREATE PROCEDURE cls2_get3(IN cls1_code INT)
+BEGIN
+  SELECT * FROM cls2 WHERE cls2.cls1_code = cls1_code ORDER BY cls2.sort, cls2.id;
+END //
+CREATE PROCEDURE cls2_list(IN cls1_code INT)
+BEGIN
+  SELECT * FROM cls2 WHERE cls2.cls1_code = cls1_code ORDER BY cls2.sort, cls2.id;
+END //
+CREATE PROCEDURE class1(IN cls1_code INT)
+BEGIN
+  SELECT * FROM cls2 WHERE cls2.cls1_code = cls1_code ORDER BY cls2.sort, cls2.id;
+END //
+
+-- view, articles (DAL_view)
+CREATE PROCEDURE view_insert(IN name VARCHAR(200), IN author VARCHAR(50), IN related VARCHAR(255),
+  IN source VARCHAR(100), IN time DATETIME, IN typer INT, IN content LONGTEXT, IN cls1_code INT,
+  IN cls2_code INT, IN her VARCHAR(255))
+BEGIN
+  INSERT INTO `view` (name, author, related, source, time, typer, content, checker, cls1_code, cls2_code, her)
+  VALUES (name, author, related, source, time, typer, content, 0, cls1_code, cls2_code, her);
+END //
+CREATE PROCEDURE view_edit(IN name VARCHAR(200), IN author VARCHAR(50), IN related VARCHAR(255),
+  IN source VARCHAR(100), IN content LONGTEXT, IN typer INT, IN cls1_code INT, IN cls2_code INT,
+  IN id INT, IN her VARCHAR(255))
+BEGIN
+  UPDATE `view` SET `view`.name = name, `view`.author = author, `view`.related = related,
+    `view`.source = source, `view`.content = content, `view`.typer = typer,
+    `view`.cls1_code = cls1_code, `view`.cls2_code = cls2_code, `view`.her = her
+  WHERE `view`.id = id;
+END //
+CREATE PROCEDURE view_delete(IN id INT)
+BEGIN
+  DELETE FROM `view` WHERE `view`.id = id;
+END //
+CREATE PROCEDURE view_checkname(IN name VARCHAR(200))
+BEGIN
+  SELECT * FROM `view` WHERE `view`.name = name;
+END //
+CREATE PROCEDURE view_getname(IN name VARCHAR(200))
+BEGIN
+  SELECT `view`.id FROM `view` WHERE `view`.name = name ORDER BY `view`.id;
+END //
+CREATE PROCEDURE view_get(IN id INT)
+BEGIN
+  SELECT * FROM `view` WHERE `view`.id = id;
+END //
+CREATE PROCEDURE view_list()
+BEGIN
+  SELECT * FROM `view` ORDER BY id DESC;
+END //
+CREATE PROCEDURE view_pager()
+BEGIN
+  SELECT * FROM `view` ORDER BY id DESC;
+END //
+CREATE PROCEDURE view_count()
+BEGIN
+  DECLARE n INT;
+  SELECT COUNT(*) INTO n FROM `view`;
+  SELECT n;
+END //
+CREATE PROCEDURE view_getlist1(IN code INT)
+BEGIN
+  SELECT `view`.id, `view`.name, `view`.time FROM `view` WHERE `view`.cls2_code = code
+  ORDER BY `view`.id DESC LIMIT 10;
+END //
+CREATE PROCEDURE view_tags1()
+BEGIN
+  SELECT id, name, time FROM `view` ORDER BY id DESC LIMIT 10;
+END //
+CREATE PROCEDURE view_tags3(IN typer INT)
+BEGIN
+  SELECT `view`.id, `view`.name, `view`.time FROM `view` WHERE `view`.typer = typer ORDER BY `view`.id DESC;
+END //
+CREATE PROCEDURE view_like(IN name VARCHAR(200))
+BEGIN
+  SELECT `view`.id, `view`.name, `view`.time FROM `view` WHERE `view`.name LIKE CONCAT('%', name, '%')
+  ORDER BY `view`.id DESC;
+END //
+CREATE PROCEDURE view_min(IN id INT, IN cls1_code INT, IN cls2_code INT)
+BEGIN
+  SELECT `view`.id, `view`.name FROM `view`
+  WHERE `view`.id < id AND `view`.cls1_code = cls1_code AND `view`.cls2_code = cls2_code
+  ORDER BY `view`.id DESC LIMIT 1;
+END //
+CREATE PROCEDURE view_max(IN id INT, IN cls1_code INT, IN cls2_code INT)
+BEGIN
+  SELECT `view`.id, `view`.name FROM `view`
+  WHERE `view`.id > id AND `view`.cls1_code = cls1_code AND `view`.cls2_code = cls2_code
+  ORDER BY `view`.id LIMIT 1;
+END //
+CREATE PROCEDURE class2(IN cls2_code INT)
+BEGIN
+  SELECT `view`.id, `view`.name, `view`.time FROM `view` WHERE `view`.cls2_code = cls2_code
+  ORDER BY `view`.id DESC;
+END //
+CREATE PROCEDURE view_count2(IN cls1_code INT)
+BEGIN
+  DECLARE n INT;
+  SELECT COUNT(*) INTO n FROM `view` WHERE `view`.cls1_code = cls1_code;
+  SELECT n;
+END //
+CREATE PROCEDURE view_count3(IN cls2_code INT)
+BEGIN
+  DECLARE n INT;
+  SELECT COUNT(*) INTO n FROM `view` WHERE `view`.cls2_code = cls2_code;
+  SELECT n;
+END //
+CREATE PROCEDURE view_list2(IN cls2_code INT)
+BEGIN
+  SELECT * FROM `view` WHERE `view`.cls2_code = cls2_code ORDER BY `view`.id DESC;
+END //
+CREATE PROCEDURE view_checker(IN id INT)
+BEGIN
+  UPDATE `view` SET `view`.checker = `view`.checker + 1 WHERE `view`.id = id;
+END //
+CREATE PROCEDURE view_hot(IN cls1_code INT)
+BEGIN
+  SELECT * FROM `view` WHERE `view`.cls1_code = cls1_code
+  ORDER BY `view`.checker DESC, `view`.id DESC LIMIT 10;
+END //
+CREATE PROCEDURE view_hitlist()
+BEGIN
+  SELECT id, name FROM `view` ORDER BY checker DESC, id DESC;
+END //
+CREATE PROCEDURE view_hitlist2(IN cls1_code INT)
+BEGIN
+  SELECT `view`.id, `view`.name FROM `view` WHERE `view`.cls1_code = cls1_code
+  ORDER BY `view`.checker DESC, `view`.id DESC;
+END //
+CREATE PROCEDURE view_search(IN name VARCHAR(200))
+BEGIN
+  SELECT * FROM `view` WHERE `view`.name LIKE CONCAT('%', name, '%') OR `view`.content LIKE CONCAT('%', name, '%')
+  ORDER BY `view`.id DESC;
+END //
+CREATE PROCEDURE view_searchCount(IN name VARCHAR(200))
+BEGIN
+  DECLARE n INT;
+  SELECT COUNT(*) INTO n FROM `view`
+  WHERE `view`.name LIKE CONCAT('%', name, '%') OR `view`.content LIKE CONCAT('%', name, '%');
+  SELECT n;
+END //
+CREATE PROCEDURE view_rss(IN cls1_code INT)
+BEGIN
+  SELECT `view`.id, `view`.name, `view`.her, `view`.author, `view`.cls1_code, `view`.cls2_code,
+    `view`.time, `view`.source
+  FROM `view` WHERE `view`.cls1_code = cls1_code ORDER BY `view`.id DESC LIMIT 20;
+END //
+CREATE PROCEDURE view_shtmlDate(IN time DATETIME)
+BEGIN
+  SELECT `view`.id FROM `view` WHERE DATE(`view`.time) = DATE(time) ORDER BY `view`.id;
+END //
+
 DELIMITER ;
