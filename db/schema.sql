@@ -342,4 +342,105 @@ BEGIN
   SELECT `view`.id FROM `view` WHERE DATE(`view`.time) = DATE(time) ORDER BY `view`.id;
 END //
 
+-- news, guestbook messages (DAL_news)
+CREATE PROCEDURE news_insert(IN name VARCHAR(200), IN content TEXT, IN source VARCHAR(100),
+  IN time DATETIME, IN type INT, IN related VARCHAR(255))
+BEGIN
+  INSERT INTO news (name, content, source, time, type, related) VALUES (name, content, source, time, type, related);
+END //
+CREATE PROCEDURE news_update(IN name VARCHAR(200), IN content TEXT, IN source VARCHAR(100),
+  IN type INT, IN id INT, IN related VARCHAR(255))
+BEGIN
+  UPDATE news SET news.name = name, news.content = content, news.source = source, news.type = type,
+    news.related = related
+  WHERE news.id = id;
+END //
+CREATE PROCEDURE news_delete(IN id INT)
+BEGIN
+  DELETE FROM news WHERE news.id = id;
+END //
+CREATE PROCEDURE news_list()
+BEGIN
+  SELECT * FROM news ORDER BY id DESC;
+END //
+CREATE PROCEDURE news_count()
+BEGIN
+  DECLARE n INT;
+  SELECT COUNT(*) INTO n FROM news;
+  SELECT n;
+END //
+CREATE PROCEDURE news_get(IN id INT)
+BEGIN
+  SELECT * FROM news WHERE news.id = id;
+END //
+CREATE PROCEDURE news_get2(IN name VARCHAR(200))
+BEGIN
+  SELECT news.id, news.name FROM news WHERE news.name = name;
+END //
+CREATE PROCEDURE news_getlist1(IN type INT)
+BEGIN
+  SELECT * FROM news WHERE news.type = type ORDER BY news.id DESC;
+END //
+CREATE PROCEDURE news_getlist2()
+BEGIN
+  SELECT * FROM news ORDER BY id DESC LIMIT 10;
+END //
+CREATE PROCEDURE news_like(IN name VARCHAR(200))
+BEGIN
+  SELECT * FROM news WHERE news.name LIKE CONCAT('%', name, '%') ORDER BY news.id DESC;
+END //
+
+-- viewGuest, comments on articles and on guestbook messages (DAL_viewGuest)
+CREATE PROCEDURE viewGuest_insert(IN guestName VARCHAR(50), IN guestContent TEXT, IN time DATETIME, IN view_code INT)
+BEGIN
+  INSERT INTO viewGuest (guestName, guestContent, time, view_code) VALUES (guestName, guestContent, time, view_code);
+END //
+CREATE PROCEDURE viewGuest_list(IN view_code INT)
+BEGIN
+  SELECT viewGuest.id, viewGuest.guestName, viewGuest.guestContent, viewGuest.time FROM viewGuest
+  WHERE viewGuest.view_code = view_code ORDER BY viewGuest.id;
+END //
+CREATE PROCEDURE newsGuest_insert(IN guestName VARCHAR(50), IN guestContent TEXT, IN time DATETIME, IN news_code INT)
+BEGIN
+  INSERT INTO viewGuest (guestName, guestContent, time, news_code) VALUES (guestName, guestContent, time, news_code);
+END //
+CREATE PROCEDURE newsGuest_list(IN news_code INT)
+BEGIN
+  SELECT viewGuest.id, viewGuest.guestName, viewGuest.guestContent, viewGuest.time FROM viewGuest
+  WHERE viewGuest.news_code = news_code ORDER BY viewGuest.id;
+END //
+
+-- link, friend links (DAL_link)
+CREATE PROCEDURE link_insert(IN linkname VARCHAR(100), IN linkurl VARCHAR(255), IN linkimg VARCHAR(255),
+  IN type INT, IN pass INT, IN time DATETIME)
+BEGIN
+  INSERT INTO link (linkname, linkurl, linkimg, type, pass, time) VALUES (linkname, linkurl, linkimg, type, pass, time);
+END //
+CREATE PROCEDURE link_edit(IN linkname VARCHAR(100), IN linkurl VARCHAR(255), IN linkimg VARCHAR(255),
+  IN type INT, IN id INT)
+BEGIN
+  UPDATE link SET link.linkname = linkname, link.linkurl = linkurl, link.linkimg = linkimg, link.type = type
+  WHERE link.id = id;
+END //
+CREATE PROCEDURE link_delete(IN id INT)
+BEGIN
+  DELETE FROM link WHERE link.id = id;
+END //
+CREATE PROCEDURE link_list(IN pass INT)
+BEGIN
+  SELECT * FROM link WHERE link.pass = pass ORDER BY link.id DESC;
+END //
+CREATE PROCEDURE link_list2(IN pass INT, IN type INT)
+BEGIN
+  SELECT * FROM link WHERE link.pass = pass AND link.type = type ORDER BY link.id DESC;
+END //
+CREATE PROCEDURE link_get(IN id INT)
+BEGIN
+  SELECT link.linkname, link.linkurl, link.linkimg, link.type FROM link WHERE link.id = id;
+END //
+CREATE PROCEDURE link_check(IN id INT)
+BEGIN
+  UPDATE link SET link.pass = 1 WHERE link.id = id;
+END //
+
 DELIMITER ;
