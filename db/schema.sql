@@ -190,17 +190,17 @@ CREATE PROCEDURE cls2_get2(IN id INT, IN cls1_code INT)
 BEGIN
   SELECT * FROM cls2 WHERE cls2.id = id AND cls2.cls1_code = cls1_code;
 END //
-CREATE PROCEDURE cls2_get3(IN cls1_code INT)
-BEGIN
-  SELECT * FROM cls2 WHERE cls2.cls1_code = cls1_code ORDER BY cls2.sort, cls2.id;
-END //
 CREATE PROCEDURE cls2_list(IN cls1_code INT)
 BEGIN
   SELECT * FROM cls2 WHERE cls2.cls1_code = cls1_code ORDER BY cls2.sort, cls2.id;
 END //
+CREATE PROCEDURE cls2_get3(IN cls1_code INT)
+BEGIN
+  CALL cls2_list(cls1_code);
+END //
 CREATE PROCEDURE class1(IN cls1_code INT)
 BEGIN
-  SELECT * FROM cls2 WHERE cls2.cls1_code = cls1_code ORDER BY cls2.sort, cls2.id;
+  CALL cls2_list(cls1_code);
 END //
 
 -- view, articles (DAL_view)
@@ -242,7 +242,7 @@ BEGIN
 END //
 CREATE PROCEDURE view_pager()
 BEGIN
-  SELECT * FROM `view` ORDER BY id DESC;
+  CALL view_list();
 END //
 CREATE PROCEDURE view_count()
 BEGIN
