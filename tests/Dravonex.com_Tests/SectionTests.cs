@@ -42,11 +42,13 @@ namespace Dravonex.com_Tests
             Assert.Equal(new[] { early, late },
                 table.Rows.Cast<DataRow>().Select(r => r["cls_name"].ToString()).Where(x => x == early || x == late));
 
-            Assert.Equal(new object[] { early, 9001 }, new object[] { BLL_cls1.cls1_get(a.id).cls_name, BLL_cls1.cls1_get(a.id).sort });
+            model_cls1 got = BLL_cls1.cls1_get(a.id);
+            Assert.Equal(new object[] { early, 9001 }, new object[] { got.cls_name, got.sort });
             a.cls_name = early + "x";
             a.sort = 9003;
             Assert.Equal(1, BLL_cls1.cls1Edit(a));
-            Assert.Equal(new object[] { early + "x", 9003 }, new object[] { BLL_cls1.cls1_get(a.id).cls_name, BLL_cls1.cls1_get(a.id).sort });
+            got = BLL_cls1.cls1_get(a.id);
+            Assert.Equal(new object[] { early + "x", 9003 }, new object[] { got.cls_name, got.sort });
 
             Assert.False(BLL_cls1.cls1DelCheck(b.id));
             Assert.Equal(1, BLL_cls1.cls1Delete(b.id));
