@@ -9,14 +9,14 @@ namespace Dravonex.com_DbHelper
     public class SqlParamsHelper
     {
         /// <summary>
-        /// These fields are shared by every caller in the process, so each call replaces the
-        /// connection and command another call may be using at the same time.
+        /// Each thread has its own copy of these fields, so a call on one thread never replaces
+        /// the connection and command another thread is using at the same time.
         /// </summary>
-        static SqlConnection Conn;
-        static SqlCommand Cmd;
-        static DataSet Ds;
-        static SqlDataAdapter Da;
-        static DataTable Dt;
+        [ThreadStatic] static SqlConnection Conn;
+        [ThreadStatic] static SqlCommand Cmd;
+        [ThreadStatic] static DataSet Ds;
+        [ThreadStatic] static SqlDataAdapter Da;
+        [ThreadStatic] static DataTable Dt;
 
         public SqlParamsHelper()
         {

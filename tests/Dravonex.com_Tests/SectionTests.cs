@@ -1,5 +1,7 @@
+using System;
 using System.Data;
 using System.Linq;
+using System.Threading;
 using Dravonex.com_BLL;
 using Dravonex.com_Model;
 using Xunit;
@@ -53,6 +55,26 @@ namespace Dravonex.com_Tests
             Assert.False(BLL_cls1.cls1DelCheck(b.id));
             Assert.Equal(1, BLL_cls1.cls1Delete(b.id));
             Assert.Equal(0, BLL_cls1.cls1_get(b.id).id);
+        }
+
+        [Fact]
+        public void SectionsReadFromManyThreadsAtOnce()
+        {
+            model_cls1[] sections = Enumerable.Range(0, 4).Select(i => AddCls1(Shared.Unique("t"), i)).ToArray();
+            Exception[] faults = new Exception[8];
+            Thread[] threads = Enumerable.Range(0, faults.Length).Select(t => new Thread(() =>
+            {
+                model_cls1 mine = sections[t % sections.Length];
+                try
+                {
+                    for (int i = 0; i < 50; i++)
+                        Assert.Equal(mine.cls_name, BLL_cls1.cls1_get(mine.id).cls_name);
+                }
+                catch (Exception e) { faults[t] = e; }
+            })).ToArray();
+            foreach (Thread thread in threads) thread.Start();
+            foreach (Thread thread in threads) thread.Join();
+            Assert.Empty(faults.Where(e => e != null));
         }
 
         [Fact]

@@ -1,7 +1,7 @@
 using System;
 using Xunit;
 
-// SqlParamsHelper keeps one connection and command in static fields for the whole process.
+// The tests share one database, and some read the newest rows of a whole list, so they run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Dravonex.com_Tests
