@@ -39,14 +39,14 @@ namespace Dravonex.com_DAL
             DataTable dt = SqlParamsHelper.GetDataTable("cls1_get", parameters);
             // With no matching row this returns an empty instance with id 0 rather than null, so
             // callers must check the id to know whether the category exists.
-            Dravonex.com_Model.model_cls1 cls = new com_Model.model_cls1();
+            model_cls1 cls = new model_cls1();
             if (dt.Rows.Count > 0)
             {
                 cls.cls_name = dt.Rows[0]["cls_name"].ToString();
                 // Converting through ToString throws if sort is NULL, since the empty string is
                 // not a valid integer.
-                cls.sort = System.Convert.ToInt32(dt.Rows[0]["sort"].ToString());
-                cls.id = System.Convert.ToInt32(dt.Rows[0]["id"].ToString());
+                cls.sort = Convert.ToInt32(dt.Rows[0]["sort"].ToString());
+                cls.id = Convert.ToInt32(dt.Rows[0]["id"].ToString());
             }
             return cls;
         }
@@ -94,9 +94,9 @@ namespace Dravonex.com_DAL
             foreach (DataRow dr in dt.Rows)
             {
                 model_cls1 cls = new model_cls1();
-                cls.id = System.Convert.ToInt32(dr["id"].ToString());
+                cls.id = Convert.ToInt32(dr["id"].ToString());
                 cls.cls_name = dr["cls_name"].ToString();
-                cls.sort = System.Convert.ToInt32(dr["sort"].ToString());
+                cls.sort = Convert.ToInt32(dr["sort"].ToString());
                 cls1.Add(cls);
             }
             return cls1;

@@ -146,11 +146,11 @@ namespace Dravonex.com_DAL
             {
                 model_news news = new model_news();
                 news.id = Convert.ToInt32(row["id"].ToString());
-                news.name = Convert.ToString(row["name"].ToString());
-                news.source = Convert.ToString(row["source"].ToString());
-                news.time = Convert.ToString(row["time"].ToString());
-                news.content = Convert.ToString(row["content"].ToString());
-                news.type = System.Convert.ToInt32(row["type"].ToString());
+                news.name = row["name"].ToString();
+                news.source = row["source"].ToString();
+                news.time = row["time"].ToString();
+                news.content = row["content"].ToString();
+                news.type = Convert.ToInt32(row["type"].ToString());
                 news.related = row["related"].ToString();
 
                 lis.Add(news);
@@ -168,10 +168,10 @@ namespace Dravonex.com_DAL
                 model_news news = new model_news();
                 news.id = Convert.ToInt32(row["id"].ToString());
                 news.name = row["name"].ToString();
-                news.source = Convert.ToString(row["source"].ToString());
-                news.time = Convert.ToString(row["time"].ToString());
-                news.content = Convert.ToString(row["content"].ToString());
-                news.type = System.Convert.ToInt32(row["type"].ToString());
+                news.source = row["source"].ToString();
+                news.time = row["time"].ToString();
+                news.content = row["content"].ToString();
+                news.type = Convert.ToInt32(row["type"].ToString());
                 news.related = row["related"].ToString();
 
                 lis.Add(news);

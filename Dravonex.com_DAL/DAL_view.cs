@@ -49,8 +49,7 @@ namespace Dravonex.com_DAL
         //查看记录数
         public static int view_count()
         {
-            int count = SqlParamsHelper.ExecuteScalar("view_count");
-            return count;
+            return SqlParamsHelper.ExecuteScalar("view_count");
         }
         
         //带分页的查询列表
@@ -63,7 +62,7 @@ namespace Dravonex.com_DAL
             foreach (DataRow dr in dt.Rows)
             {
                 model_view view = new model_view();
-                view.id = System.Convert.ToInt32(dr["id"].ToString());
+                view.id = Convert.ToInt32(dr["id"].ToString());
                 view.name = dr["name"].ToString();
                 view.related = dr["related"].ToString();
                 view.source = dr["source"].ToString();
@@ -74,9 +73,9 @@ namespace Dravonex.com_DAL
                 view.author = dr["author"].ToString();
                 // Any NULL integer column makes Convert.ToInt32 throw on the empty string, so the
                 // whole list fails rather than skipping the row.
-                view.typer = System.Convert.ToInt32(dr["typer"].ToString());
-                view.cls1_code = System.Convert.ToInt32(dr["cls1_code"].ToString());
-                view.cls2_code = System.Convert.ToInt32(dr["cls2_code"].ToString());
+                view.typer = Convert.ToInt32(dr["typer"].ToString());
+                view.cls1_code = Convert.ToInt32(dr["cls1_code"].ToString());
+                view.cls2_code = Convert.ToInt32(dr["cls2_code"].ToString());
                 list.Add(view);
             }
             return list;
@@ -90,16 +89,16 @@ namespace Dravonex.com_DAL
             foreach (DataRow dr in dt.Rows)
             {
                 model_view view = new model_view();
-                view.id = System.Convert.ToInt32(dr["id"].ToString());
+                view.id = Convert.ToInt32(dr["id"].ToString());
                 view.name = dr["name"].ToString();
                 view.related = dr["related"].ToString();
                 view.source = dr["source"].ToString();
                 view.time = dr["time"].ToString();
                 view.content = dr["content"].ToString();
                 view.author = dr["author"].ToString();
-                view.typer = System.Convert.ToInt32(dr["typer"].ToString());
-                view.cls1_code = System.Convert.ToInt32(dr["cls1_code"].ToString());
-                view.cls2_code = System.Convert.ToInt32(dr["cls2_code"].ToString());
+                view.typer = Convert.ToInt32(dr["typer"].ToString());
+                view.cls1_code = Convert.ToInt32(dr["cls1_code"].ToString());
+                view.cls2_code = Convert.ToInt32(dr["cls2_code"].ToString());
                 list.Add(view);
             }
             return list;
@@ -128,18 +127,18 @@ namespace Dravonex.com_DAL
             model_view view = new model_view();
             if (dt.Rows.Count > 0)
             {
-                view.id = System.Convert.ToInt32(dt.Rows[0]["id"].ToString());
+                view.id = Convert.ToInt32(dt.Rows[0]["id"].ToString());
                 view.name = dt.Rows[0]["name"].ToString();
                 view.related = dt.Rows[0]["related"].ToString();
                 view.source = dt.Rows[0]["source"].ToString();
                 view.time = dt.Rows[0]["time"].ToString();
                 view.content = dt.Rows[0]["content"].ToString();
                 view.author = dt.Rows[0]["author"].ToString();
-                view.typer = System.Convert.ToInt32(dt.Rows[0]["typer"].ToString());
-                view.cls1_code = System.Convert.ToInt32(dt.Rows[0]["cls1_code"].ToString());
-                view.cls2_code = System.Convert.ToInt32(dt.Rows[0]["cls2_code"].ToString());
+                view.typer = Convert.ToInt32(dt.Rows[0]["typer"].ToString());
+                view.cls1_code = Convert.ToInt32(dt.Rows[0]["cls1_code"].ToString());
+                view.cls2_code = Convert.ToInt32(dt.Rows[0]["cls2_code"].ToString());
                 // her is read here but not in the paged list, so only a single fetch carries it.
-                view.her = System.Convert.ToString(dt.Rows[0]["her"].ToString());
+                view.her = dt.Rows[0]["her"].ToString();
             }
 
             return view;
@@ -176,7 +175,7 @@ namespace Dravonex.com_DAL
             foreach (DataRow dr in dt.Rows)
             {
                 model_view view = new model_view();
-                view.id = System.Convert.ToInt32(dr["id"].ToString());
+                view.id = Convert.ToInt32(dr["id"].ToString());
                 view.name = dr["name"].ToString();
                 view.time = dr["time"].ToString();
                 list.Add(view);
@@ -192,7 +191,7 @@ namespace Dravonex.com_DAL
             foreach (DataRow dr in dt.Rows)
             {
                 model_view view = new model_view();
-                view.id = System.Convert.ToInt32(dr["id"].ToString());
+                view.id = Convert.ToInt32(dr["id"].ToString());
                 view.name = dr["name"].ToString();
                 view.time = dr["time"].ToString();
                 list.Add(view);
@@ -210,7 +209,7 @@ namespace Dravonex.com_DAL
             foreach (DataRow dr in dt.Rows)
             {
                 model_view view = new model_view();
-                view.id = System.Convert.ToInt32(dr["id"].ToString());
+                view.id = Convert.ToInt32(dr["id"].ToString());
                 view.name = dr["name"].ToString();
                 view.time = dr["time"].ToString();
                 list.Add(view);
@@ -229,7 +228,7 @@ namespace Dravonex.com_DAL
             foreach (DataRow dr in dt.Rows)
             {
                 model_view view = new model_view();
-                view.id = System.Convert.ToInt32(dr["id"].ToString());
+                view.id = Convert.ToInt32(dr["id"].ToString());
                 view.name = dr["name"].ToString();
                 view.time = dr["time"].ToString();
                 list.Add(view);
@@ -248,8 +247,7 @@ namespace Dravonex.com_DAL
 					new SqlParameter("@cls1_code",cls1_code),
 					new SqlParameter("@cls2_code",cls2_code)
 			};
-            DataTable dt = SqlParamsHelper.GetDataTable("view_min", parameters);
-            return dt;
+            return SqlParamsHelper.GetDataTable("view_min", parameters);
         }
 
         /// <summary>
@@ -263,8 +261,7 @@ namespace Dravonex.com_DAL
 					new SqlParameter("@cls1_code",cls1_code),
 					new SqlParameter("@cls2_code",cls2_code)
 			};
-            DataTable dt = SqlParamsHelper.GetDataTable("view_max", parameters);
-            return dt;
+            return SqlParamsHelper.GetDataTable("view_max", parameters);
         }
 
         //类别2搜索
@@ -278,7 +275,7 @@ namespace Dravonex.com_DAL
             foreach (DataRow dr in dt.Rows)
             {
                 model_view view = new model_view();
-                view.id = System.Convert.ToInt32(dr["id"].ToString());
+                view.id = Convert.ToInt32(dr["id"].ToString());
                 view.name = dr["name"].ToString();
                 view.time = dr["time"].ToString();
                 list.Add(view);
@@ -315,20 +312,20 @@ namespace Dravonex.com_DAL
             foreach (DataRow dr in dt.Rows)
             {
                 model_view view = new model_view();
-                view.id = System.Convert.ToInt32(dr["id"].ToString());
+                view.id = Convert.ToInt32(dr["id"].ToString());
                 view.name = dr["name"].ToString();
                 view.related = dr["related"].ToString();
                 view.source = dr["source"].ToString();
                 view.time = dr["time"].ToString();
                 view.content = dr["content"].ToString();
                 view.author = dr["author"].ToString();
-                view.typer = System.Convert.ToInt32(dr["typer"].ToString());
-                view.cls1_code = System.Convert.ToInt32(dr["cls1_code"].ToString());
-                view.cls2_code = System.Convert.ToInt32(dr["cls2_code"].ToString());
+                view.typer = Convert.ToInt32(dr["typer"].ToString());
+                view.cls1_code = Convert.ToInt32(dr["cls1_code"].ToString());
+                view.cls2_code = Convert.ToInt32(dr["cls2_code"].ToString());
                 // checker and her are mapped here, so this list includes the static generation
                 // flag.
-                view.checker = System.Convert.ToInt32(dr["checker"].ToString());
-                view.her = System.Convert.ToString(dr["her"].ToString());
+                view.checker = Convert.ToInt32(dr["checker"].ToString());
+                view.her = dr["her"].ToString();
                 list.Add(view);
             }
             return list;
@@ -345,16 +342,16 @@ namespace Dravonex.com_DAL
             foreach (DataRow dr in dt.Rows)
             {
                 model_view view = new model_view();
-                view.id = System.Convert.ToInt32(dr["id"].ToString());
+                view.id = Convert.ToInt32(dr["id"].ToString());
                 view.name = dr["name"].ToString();
                 view.related = dr["related"].ToString();
                 view.source = dr["source"].ToString();
                 view.time = dr["time"].ToString();
                 view.content = dr["content"].ToString();
                 view.author = dr["author"].ToString();
-                view.typer = System.Convert.ToInt32(dr["typer"].ToString());
-                view.cls1_code = System.Convert.ToInt32(dr["cls1_code"].ToString());
-                view.cls2_code = System.Convert.ToInt32(dr["cls2_code"].ToString());
+                view.typer = Convert.ToInt32(dr["typer"].ToString());
+                view.cls1_code = Convert.ToInt32(dr["cls1_code"].ToString());
+                view.cls2_code = Convert.ToInt32(dr["cls2_code"].ToString());
                 list.Add(view);
             }
             return list;
@@ -372,7 +369,7 @@ namespace Dravonex.com_DAL
             int id = 0;
             if (dt.Rows.Count > 0)
             {
-                id = System.Convert.ToInt32(dt.Rows[0]["id"].ToString());
+                id = Convert.ToInt32(dt.Rows[0]["id"].ToString());
             }
             return id;
         }
@@ -414,7 +411,7 @@ namespace Dravonex.com_DAL
             foreach (DataRow dr in dt.Rows)
             {
                 model_view view = new model_view();
-                view.id = System.Convert.ToInt32(dr["id"].ToString());
+                view.id = Convert.ToInt32(dr["id"].ToString());
                 view.name = dr["name"].ToString();
                 list.Add(view);
             }
@@ -435,7 +432,7 @@ namespace Dravonex.com_DAL
             foreach (DataRow dr in dt.Rows)
             {
                 model_view view = new model_view();
-                view.id = System.Convert.ToInt32(dr["id"].ToString());
+                view.id = Convert.ToInt32(dr["id"].ToString());
                 view.name = dr["name"].ToString();
                 view.related = dr["related"].ToString();
                 view.source = dr["source"].ToString();
@@ -443,11 +440,11 @@ namespace Dravonex.com_DAL
                 view.content = dr["content"].ToString();
                 view.author = dr["author"].ToString();
                 // A NULL checker makes the conversion throw, as with the other integer columns.
-                view.checker = System.Convert.ToInt32(dr["checker"].ToString());
-                view.her = System.Convert.ToString(dr["her"].ToString());
-                view.typer = System.Convert.ToInt32(dr["typer"].ToString());
-                view.cls1_code = System.Convert.ToInt32(dr["cls1_code"].ToString());
-                view.cls2_code = System.Convert.ToInt32(dr["cls2_code"].ToString());
+                view.checker = Convert.ToInt32(dr["checker"].ToString());
+                view.her = dr["her"].ToString();
+                view.typer = Convert.ToInt32(dr["typer"].ToString());
+                view.cls1_code = Convert.ToInt32(dr["cls1_code"].ToString());
+                view.cls2_code = Convert.ToInt32(dr["cls2_code"].ToString());
                 list.Add(view);
             }
             return list;
@@ -473,7 +470,7 @@ namespace Dravonex.com_DAL
             foreach (DataRow dr in dt.Rows)
             {
                 model_view view = new model_view();
-                view.id = System.Convert.ToInt32(dr["id"].ToString());
+                view.id = Convert.ToInt32(dr["id"].ToString());
                 view.name = dr["name"].ToString();
                 list.Add(view);
             }
@@ -491,15 +488,15 @@ namespace Dravonex.com_DAL
             foreach (DataRow dr in dt.Rows)
             {
                 model_view view = new model_view();
-                view.id = System.Convert.ToInt32(dr["id"].ToString());
+                view.id = Convert.ToInt32(dr["id"].ToString());
                 view.name = dr["name"].ToString();
                 // These fields are those the RSS items use; content is not loaded.
-                view.her = System.Convert.ToString(dr["her"].ToString());
-                view.author = System.Convert.ToString(dr["author"].ToString());
-                view.cls1_code = System.Convert.ToInt32(dr["cls1_code"].ToString());
-                view.cls2_code = System.Convert.ToInt32(dr["cls2_code"].ToString());
-                view.time = System.Convert.ToString(dr["time"].ToString());
-                view.source = System.Convert.ToString(dr["source"].ToString());
+                view.her = dr["her"].ToString();
+                view.author = dr["author"].ToString();
+                view.cls1_code = Convert.ToInt32(dr["cls1_code"].ToString());
+                view.cls2_code = Convert.ToInt32(dr["cls2_code"].ToString());
+                view.time = dr["time"].ToString();
+                view.source = dr["source"].ToString();
                 list.Add(view);
             }
             return list;
@@ -518,7 +515,7 @@ namespace Dravonex.com_DAL
             foreach (DataRow dr in dt.Rows)
             {
                 model_view view = new model_view();
-                view.id = System.Convert.ToInt32(dr["id"].ToString());
+                view.id = Convert.ToInt32(dr["id"].ToString());
                 // Only ids are returned; callers load each article separately.
                 list.Add(view);
             }
