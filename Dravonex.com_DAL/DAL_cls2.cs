@@ -45,18 +45,18 @@ namespace Dravonex.com_DAL
             SqlParameter[] ps = new SqlParameter[1];
             ps[0] = new SqlParameter("@id", id);
             DataTable dt = SqlParamsHelper.GetDataTable("cls2_get", ps);
-            model_cls2 area = new model_cls2();
+            model_cls2 cls2 = new model_cls2();
             if (dt.Rows.Count > 0)
             {
-                area.cls_name = dt.Rows[0]["cls_name"].ToString();
+                cls2.cls_name = dt.Rows[0]["cls_name"].ToString();
                 // sort and cls1_code use Convert.ToInt32(object) directly. A NULL here throws
                 // InvalidCastException, whereas the ToString route for id would throw
                 // FormatException.
-                area.sort = Convert.ToInt32(dt.Rows[0]["sort"]);
-                area.cls1_code = Convert.ToInt32(dt.Rows[0]["cls1_code"]);
-                area.id = Convert.ToInt32(dt.Rows[0]["id"].ToString());
+                cls2.sort = Convert.ToInt32(dt.Rows[0]["sort"]);
+                cls2.cls1_code = Convert.ToInt32(dt.Rows[0]["cls1_code"]);
+                cls2.id = Convert.ToInt32(dt.Rows[0]["id"].ToString());
             }
-            return area;
+            return cls2;
         }
 
 
@@ -71,15 +71,15 @@ namespace Dravonex.com_DAL
             ps[0] = new SqlParameter("@id", id);
             ps[1] = new SqlParameter("@cls1_code", cls1_code);
             DataTable dt = SqlParamsHelper.GetDataTable("cls2_get2", ps);
-            model_cls2 area = new model_cls2();
+            model_cls2 cls2 = new model_cls2();
             if (dt.Rows.Count > 0)
             {
-                area.cls_name = dt.Rows[0]["cls_name"].ToString();
-                area.sort = Convert.ToInt32(dt.Rows[0]["sort"]);
-                area.cls1_code = Convert.ToInt32(dt.Rows[0]["cls1_code"]);
-                area.id = Convert.ToInt32(dt.Rows[0]["id"].ToString());
+                cls2.cls_name = dt.Rows[0]["cls_name"].ToString();
+                cls2.sort = Convert.ToInt32(dt.Rows[0]["sort"]);
+                cls2.cls1_code = Convert.ToInt32(dt.Rows[0]["cls1_code"]);
+                cls2.id = Convert.ToInt32(dt.Rows[0]["id"].ToString());
             }
-            return area;
+            return cls2;
         }
 
 
@@ -94,15 +94,15 @@ namespace Dravonex.com_DAL
             SqlParameter[] ps = new SqlParameter[1];
             ps[0] = new SqlParameter("@cls1_code", cls1_code);
             DataTable dt = SqlParamsHelper.GetDataTable("cls2_get3", ps);
-            model_cls2 area = new model_cls2();
+            model_cls2 cls2 = new model_cls2();
             if (dt.Rows.Count > 0)
             {
-                area.cls_name = dt.Rows[0]["cls_name"].ToString();
-                area.sort = Convert.ToInt32(dt.Rows[0]["sort"]);
-                area.cls1_code = Convert.ToInt32(dt.Rows[0]["cls1_code"]);
-                area.id = Convert.ToInt32(dt.Rows[0]["id"].ToString());
+                cls2.cls_name = dt.Rows[0]["cls_name"].ToString();
+                cls2.sort = Convert.ToInt32(dt.Rows[0]["sort"]);
+                cls2.cls1_code = Convert.ToInt32(dt.Rows[0]["cls1_code"]);
+                cls2.id = Convert.ToInt32(dt.Rows[0]["id"].ToString());
             }
-            return area;
+            return cls2;
         }
 
         /// <summary>
