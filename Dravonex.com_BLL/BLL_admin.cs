@@ -1,7 +1,6 @@
 //加入引用
 using Dravonex.com_Model;
 using Dravonex.com_DAL;
-using Dravonex.com_BLL;
 using System.Collections.Generic;
 
 namespace Dravonex.com_BLL

@@ -1,6 +1,5 @@
 using System.Data;
 using System.Collections.Generic;
-using Dravonex.com_BLL;
 using Dravonex.com_DAL;
 using Dravonex.com_Model;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Dravonex.com_BLL;
 using Dravonex.com_DAL;
 using Dravonex.com_Model;
 
